@@ -47,6 +47,14 @@ namespace TelerikDummyScreenTests
          [ClassInitialize()]
          public static void MyClassInitialize(TestContext testContext) { }
 
+        // Use TestInitialize to run code before running each test
+         [TestInitialize()]
+         public void MyTestInitialize()
+        {
+            Initialize();
+            wpfApp = Manager.LaunchNewApplication("TelerikDummyScreen.exe");
+        }
+
         // Use TestCleanup to run code after each test has run
          [TestCleanup()]
          public void MyTestCleanup() 
