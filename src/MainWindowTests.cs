@@ -127,6 +127,7 @@ namespace TelerikDummyScreenTests
             
             var dropDown = wpfApp.MainWindow.Find.ByName<RadComboBox>("TestCombo");
             dropDown.SelectItem("Test2");
+            dropDown.SelectItem("");
             Assert.AreEqual<string>("", dropDown.ItemElements[dropDown.SelectedIndex].Text);
         }
     }
